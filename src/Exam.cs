@@ -8,9 +8,9 @@ public class Exam
     public static int PassExam = 0;
 
     /// <summary>
-    /// Resolved once, at first use of the class, so UnseenManager must already exist by then.
+    /// Looked up at each use, so it is the DialogBox of the scene loaded now.
     /// </summary>
-    static GameObject dialogBox = GameObject.Find("UnseenManager").GetComponent<UnseenManager>().DialogBox;
+    static GameObject dialogBox { get { return GameObject.Find("UnseenManager").GetComponent<UnseenManager>().DialogBox; } }
 
     public static bool hasRemindedExam = false;
     public static bool hasExamed = false;

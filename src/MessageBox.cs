@@ -18,7 +18,7 @@ public class MessageBox : MonoBehaviour
     public string MessageBoxContext = "";
     private float TypeSpeed = 0.02f;
     string currentText;
-    bool isFinish = false, isList = false, MessageBoxFinish = false, MessageBoxSingleFinish = false;
+    bool isList = false, MessageBoxFinish = false, MessageBoxSingleFinish = false;
     Coroutine MessageBoxCurCoroutine;
     Coroutine MessageBoxShowTextSingleStop;
     GameObject lastSelect = null;
@@ -70,8 +70,8 @@ public class MessageBox : MonoBehaviour
 
         if (this.gameObject.activeSelf)      // when the dialogbox operate, for curten the bug
         {
-            // The first Return completes the typing, the second closes the box and clears the
-            // buttons.
+            // Return while the text is typing shows it whole; Return once it is whole closes the box
+            // and clears the buttons.
             if (Input.GetKeyDown(KeyCode.Return) && MessageBoxFinish)
             {
                 Debug.Log("DialogBox: closebox");
@@ -106,7 +106,7 @@ public class MessageBox : MonoBehaviour
         {
             if (i == 0)                         // when display, set is not finish
             {
-                isFinish = false;
+                MessageBoxFinish = false;
             }
             if (MessageBoxFinish)
             {
@@ -119,7 +119,7 @@ public class MessageBox : MonoBehaviour
             yield return new WaitForSeconds(TypeSpeed);
             if (i == textToType.Length - 1)     // when type all
             {
-                isFinish = true;
+                MessageBoxFinish = true;
             }
         }
     }

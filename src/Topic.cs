@@ -68,6 +68,7 @@ public class Topic
                 BaseEvent.MessageQueue.Enqueue(config.SubmitSuccess);
                 // Acceptance moves the topic from status 2 to 3.
                 TopicStatus ++;
+                RemainSubmitDays = config.SubmitDays;
                 HaveSubmitted = false;
             }
             else {
