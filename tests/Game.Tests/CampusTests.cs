@@ -49,7 +49,8 @@ public class CampusTests
         Play.Press(KeyCode.J);
         EngineHost.Wait(0.2f);
         Play.Press(KeyCode.J);
-        Assert.Equal(config.MentorIntro.Substring(0, 12), Play.Text("DialogBox"));
+        EngineHost.Frame();
+        Assert.Equal(config.MentorIntro.Substring(0, 13), Play.Text("DialogBox"));
     }
 
     [Fact]
@@ -111,19 +112,21 @@ public class CampusTests
     {
         Play.Campus();
         Play.Click("AvailableAbility");
+        Play.Type("Input_Intelligence", "5");
         Play.Type("Input_luck", "5");
         Play.Type("Input_luck", "");
         Play.Click("ButtonOK");
-        Assert.Equal(100, StatusController.luck);
+        Assert.Equal(100, StatusController.intelligence);
         Play.Type("Input_communication", "-3");
         Play.Type("Input_luck", "5");
         Play.Click("ButtonOK");
-        Assert.Equal(100, StatusController.luck);
-        Assert.Equal(45, StatusController.availableAbility);
+        Assert.Equal(100, StatusController.intelligence);
+        Assert.Equal(40, StatusController.availableAbility);
         Play.Type("Input_communication", "2");
         Play.Click("ButtonOK");
+        Assert.Equal(105, StatusController.intelligence);
         Assert.Equal(105, StatusController.luck);
         Assert.Equal(102, StatusController.communication);
-        Assert.Equal(43, StatusController.availableAbility);
+        Assert.Equal(38, StatusController.availableAbility);
     }
 }

@@ -116,10 +116,10 @@ public class WeekTests
         Assert.Equal(config.SicknessDiscomfort, Sickness.SicknessText(0));
         Assert.Equal(config.SicknessHeat, Sickness.SicknessText(1));
         Assert.Contains(Sickness.SicknessText(2), new[] { config.SicknessBrainDeath, config.SicknessTrafficAccident });
-        TimeControl.updateTime(63);
-        Assert.Equal(9, TimeControl.GetTime().GetMonth());
+        TimeControl.updateTime(98);
+        Assert.Equal(10, TimeControl.GetTime().GetMonth());
         Assert.Equal(config.SicknessCold, Sickness.SicknessText(1));
-        TimeControl.updateTime(63);
+        TimeControl.updateTime(35);
         Assert.Equal(11, TimeControl.GetTime().GetMonth());
         Assert.Equal(config.SicknessDiscomfort, Sickness.SicknessText(1));
     }
