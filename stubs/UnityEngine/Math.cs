@@ -6,9 +6,9 @@ namespace UnityEngine
 {
     public struct Vector2
     {
-        public float x, y;
+        internal float x, y;
 
-        public Vector2(float x, float y)
+        internal Vector2(float x, float y)
         {
             this.x = x;
             this.y = y;
@@ -39,11 +39,6 @@ namespace UnityEngine
             return new Vector2(v.x, v.y);
         }
 
-        public static implicit operator Vector3(Vector2 v)
-        {
-            return new Vector3(v.x, v.y, 0);
-        }
-
         public override bool Equals(object other)
         {
             return other is Vector2 v && this == v;
@@ -57,7 +52,7 @@ namespace UnityEngine
 
     public struct Vector3
     {
-        public float x, y, z;
+        internal float x, y, z;
 
         public Vector3(float x, float y, float z)
         {
@@ -78,11 +73,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-        }
-
-        public static Vector3 operator -(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
 
         public static Vector3 operator *(Vector3 a, float d)

@@ -190,7 +190,7 @@ namespace UnityEngine
         public Vector3 position
         {
             get { return parent == null ? localPosition : parent.position + localPosition; }
-            set { localPosition = parent == null ? value : value - parent.position; }
+            set { localPosition = parent == null ? value : value + parent.position * -1; }
         }
 
         public Vector3 right
