@@ -28,8 +28,7 @@ namespace UnityEngine
         /// </summary>
         public static void Destroy(Object obj)
         {
-            GameObject gameObject = obj as GameObject ?? (obj as Component)?.gameObject;
-            if (gameObject != null)
+            if (obj is GameObject gameObject)
             {
                 Engine.destroyed.Add(gameObject);
             }
