@@ -62,9 +62,11 @@ public class ExamSpot : PlaceInteract
     {
         ExamEvent examEvent = new ExamEvent();
         // The exam event starts only when Exam.TakeExam returns true; otherwise the click does
-        // nothing more.
+        // nothing more. The result that TakeExam has just started typing belongs to this week, so
+        // it does not hold the week back.
         if (Exam.TakeExam())
         {
+            DialogBox.isTyping = false;
             examEvent.EventStart();
         }
     }

@@ -59,9 +59,10 @@ public class PauseMenu : MonoBehaviour
 
     public void MainMenuFunc()
     {
-        // Time scale and pause state are static or global and survive a scene load, so they are
-        // reset before leaving.
+        // Time scale, pause state and the project are static or global and survive a scene load,
+        // so they are reset before leaving; a project holds the objects of the scene it was built in.
         GameIsPause = false;
+        StatusController.myProject = null;
         Time.timeScale = 1f;
         MainMenu.sceneNumber = 0;
         SceneManager.LoadScene("Menu");

@@ -83,16 +83,24 @@ public class MenuTests
     }
 
     [Fact]
-    public void ExamDialogShowsAfterReturningToTheMenuAndPlayingAgain()
+    public void ExamDialogAndANewProjectWorkAfterReturningToTheMenuAndPlayingAgain()
     {
         Play.Campus();
+        Play.Spend(Play.Mentor, "AssignProjectButton");
         Play.Press(KeyCode.Escape);
         Play.Click("MainMenuButton");
         Play.ToCampus();
+        Play.Press(KeyCode.Return);
+        Play.Press(KeyCode.Return);
         Play.Open(Play.ExamSpot);
+        Assert.False(Play.Shown("DoProject"));
         Play.Click("Exam");
         Play.Press(KeyCode.Space);
         Assert.Equal("It's not time for the exam yet.\n", Play.Text("DialogBox"));
+        Play.Spend(Play.Mentor, "AssignProjectButton");
+        Assert.StartsWith("You have received this project!", Play.Text("DialogBox"));
+        Play.Spend(Play.ExamSpot, "DoProject");
+        Assert.StartsWith("There are ", Play.Text("DialogBox"));
     }
 
     [Fact]

@@ -105,6 +105,7 @@ public class ResearchTests
         Play.Campus();
         Play.Spend(Play.ExamSpot, "Exam");
         Assert.Equal("It's not time for the exam yet.\n", Play.Text("DialogBox"));
+        Assert.Equal(0, StatusController.experience);
         Exam.RemainExamDays = 18 * 7;
         for (int week = 0; week < 18; week++)
         {
@@ -112,9 +113,13 @@ public class ResearchTests
             Play.CloseMessages();
         }
         Assert.Equal(config.PrepareExam, Play.Text("DialogBox"));
+        int energy = StatusController.GetEnergy(), experience = StatusController.experience;
         Play.Spend(Play.ExamSpot, "Exam");
         Assert.Equal(config.PassExam1, Play.Text("DialogBox"));
         Assert.Equal(1, Exam.PassExam);
+        Assert.Equal("2024-11-11", Play.Text("TimeText"));
+        Assert.InRange(StatusController.GetEnergy(), energy - 20, energy - 15);
+        Assert.Equal(experience + 1, StatusController.experience);
     }
 
     [Fact]
