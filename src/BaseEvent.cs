@@ -154,9 +154,7 @@ public abstract class BaseEvent
         double x = -StatusController.AbilityDotWeight(config.QuarrelWeight) / config.QuarrelHard;
         double p = config.QuarrelPercentage * Mathf.Exp((float)x);
         Debug.Log("lab ruin p: " + p);
-        // The roll compares against the flat QuarrelPercentage, not the p computed above, so
-        // ability has no effect here.
-        if (UnityEngine.Random.Range(0, 100) < config.QuarrelPercentage)
+        if (UnityEngine.Random.Range(0, 100) < p)
         {
             Debug.Log("Quarrel!");
             HopeController.ChangeHope(-1);
@@ -169,8 +167,7 @@ public abstract class BaseEvent
         double x = -StatusController.AbilityDotWeight(config.ExperimentIdeaWeight) / config.ExperimentIdeaHard;
         double p = config.ExperimentIdeaPercentage * Mathf.Exp((float)x);
         Debug.Log("lab ruin p: " + p);
-        // The roll likewise uses the flat ExperimentIdeaPercentage, ignoring p.
-        if (UnityEngine.Random.Range(0, 100) < config.ExperimentIdeaPercentage)
+        if (UnityEngine.Random.Range(0, 100) < p)
         {
             Debug.Log("ExperimentIdea!");
             topicListScript.AddTopic();

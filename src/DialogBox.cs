@@ -46,6 +46,11 @@ public class DialogBox : MonoBehaviour
         isTyping = true;
         Debug.Log("DialogBox.cs:isTyping = true;");
         DialogBoxContext = textToType;
+        // A text still typing gives way to this one, so two typers never write into the box.
+        if (DialogBoxCurCoroutine != null)
+        {
+            StopCoroutine(DialogBoxCurCoroutine);
+        }
         DialogBoxCurCoroutine = StartCoroutine(DialogBoxShowText(textToType));
     }
     public void Run(Queue textToType)
@@ -160,6 +165,10 @@ public class DialogBox : MonoBehaviour
             {
                 DialogBoxSingleFinish = false;
                 DialogBoxFinish = false;
+            }
+            if (DialogBoxSingleFinish)
+            {
+                i = textToType.Length - 1;
             }
             currentText = textToType.Substring(0, i + 1);
             DialogBoxText.text = currentText;

@@ -86,8 +86,8 @@ public class Exam
         }
 
         // The exam can be taken only in the week where the day count is between −6 and 0. Letting
-        // it slip past counts as a failure.
-        if (RemainExamDays <= -7)
+        // it slip past without sitting it counts as a failure.
+        if (RemainExamDays <= -7 && hasExamed == false)
         {
             Debug.Log("You forget to take exam");
             ExamFail();

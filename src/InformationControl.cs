@@ -122,8 +122,11 @@ public class InformationControl : MonoBehaviour
             }
             if (flag_is_int)
             {
-                // Convert.ToInt32 throws OverflowException on digit strings past int range.
-                temp[i] = System.Convert.ToInt32(inputField.text);
+                // Digit strings past int range are more than any pool, so they count as int.MaxValue.
+                if (!int.TryParse(inputField.text, out temp[i]))
+                {
+                    temp[i] = int.MaxValue;
+                }
                 Debug.Log("Input " + temp[i]);
                 if (temp[i] < 0)
                 {

@@ -52,7 +52,8 @@ public class MessageBox : MonoBehaviour
     public void Run(Queue textToType)       // void when the text is a collection
     {
         MessageBoxisTyping = true;
-        MessageBoxCurCoroutine = StartCoroutine(MessageBoxShowTextList(textToType));
+        // The list sets MessageBoxCurCoroutine to its last line's typer, the one Return stops.
+        StartCoroutine(MessageBoxShowTextList(textToType));
     }
 
     void Update()
@@ -144,7 +145,10 @@ public class MessageBox : MonoBehaviour
             {
                 Debug.Log("DialogBox.cs: zui hou yi ju");
                 isList = false;
-                yield return StartCoroutine(MessageBoxShowText(titem));
+                // The list goes on once this line is whole, typed or shown by Return, so the
+                // clean-up below still runs.
+                MessageBoxCurCoroutine = StartCoroutine(MessageBoxShowText(titem));
+                yield return new WaitUntil(() => MessageBoxFinish);
             }
             count--;
         }

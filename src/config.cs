@@ -73,8 +73,7 @@ public class config
     public static double[] ShowerWeight = { 2, 1, 2, 8 };
     public static double ShowerHard = 1;
     /// <summary>
-    /// The random weekly events use a 5% ceiling. Shower and lab ruin scale it down by ability.
-    /// Quarrel and experiment use the full 5 in their rolls.
+    /// The random weekly events use a 5% ceiling, which ability scales down.
     /// </summary>
     public static double ShowerMaxPercentage = 5;
 

@@ -126,13 +126,12 @@ public class ResearchTests
     public void AForgottenExamFailsThenTheMakeUpIsForgottenAndNoExamIsLeft()
     {
         Play.Campus();
-        DialogBox dialogBox = GameObject.Find("UnseenManager").GetComponent<UnseenManager>().DialogBox.GetComponent<DialogBox>();
         Exam.RemainExamDays = 7;
         Play.Spend(Play.Dormitory, "SlackOff");
         Assert.Contains(config.ExamNow, BaseEvent.MessageQueue.ToArray());
         Play.CloseMessages();
         Play.Spend(Play.Dormitory, "SlackOff");
-        Assert.Equal(config.FailExam1, dialogBox.DialogBoxContext);
+        Assert.Equal(config.FailExam1, Play.Text("DialogBox"));
         Assert.Equal(-1, Exam.PassExam);
         Assert.Equal(config.MakeUpExamDate, Exam.RemainExamDays);
         Assert.False(Exam.hasRemindedExam);
@@ -141,7 +140,7 @@ public class ResearchTests
         Play.Spend(Play.Dormitory, "SlackOff");
         Play.CloseMessages();
         Play.Spend(Play.Dormitory, "SlackOff");
-        Assert.Equal(config.FailExam2, dialogBox.DialogBoxContext);
+        Assert.Equal(config.FailExam2, Play.Text("DialogBox"));
         Exam.RemainExamDays = 0;
         Play.Spend(Play.ExamSpot, "Exam");
         Assert.Equal("It's not time for the exam yet.\n", Play.Text("DialogBox"));
@@ -153,6 +152,11 @@ public class ResearchTests
         Play.Campus();
         Play.Spend(Play.Mentor, "AssignProjectButton");
         int tasks = StatusController.myProject.getProdecure();
+        config.LoseGamePercentage = 100;
+        Play.Spend(Play.Dormitory, "SlackOff");
+        Play.Press(KeyCode.Return);
+        Play.Press(KeyCode.Return);
+        config.LoseGamePercentage = 0;
         for (int done = 1; done < tasks; done++)
         {
             Play.Open(Play.ExamSpot);
@@ -160,6 +164,7 @@ public class ResearchTests
             Play.Click("DoProject");
             Play.Press(KeyCode.Space);
             Assert.Equal("There are " + (tasks - done) + " more tasks you need to do!", Play.Text("DialogBox"));
+            Assert.Null(Play.Text("MessageBox"));
         }
         StatusController.ChangeEnergy(60 - StatusController.GetEnergy());
         int hope = HopeController.GetHope();

@@ -32,6 +32,7 @@ public class WeekTests
     {
         Play.Campus();
         config.QuarrelPercentage = 100;
+        config.QuarrelHard = double.PositiveInfinity;
         config.LoseGamePercentage = 100;
         Play.Spend(Play.Dormitory, "SlackOff");
         Assert.Equal("2024-07-08", Play.Text("TimeText"));
