@@ -18,7 +18,7 @@ public class MainMenu : MonoBehaviour
     {
         unseenManager = GameObject.FindWithTag("UnseenManager").GetComponent<UnseenManager>();
         mainMenu = GameObject.Find("MainMenu");
-        // sceneNumber is static, so it outlives the scene load in MyMethod; reloading the menu
+        // sceneNumber is static, so it outlives the scene load in LoadGameScene; reloading the menu
         // after a game has started shows the status bar and message box again.
         if (sceneNumber == 1)
         {
@@ -49,7 +49,7 @@ public class MainMenu : MonoBehaviour
         if (animator != null)
         {
             animator.SetTrigger("Start");
-            StartCoroutine(MyMethod());
+            StartCoroutine(LoadGameScene());
         }
         else
         {
@@ -62,7 +62,7 @@ public class MainMenu : MonoBehaviour
     /// object hides itself half a second later. Realtime waits keep working when Time.timeScale is
     /// zero.
     /// </summary>
-    IEnumerator MyMethod()
+    IEnumerator LoadGameScene()
     {
         yield return new WaitForSecondsRealtime(1f);
         Debug.Log("Test");

@@ -12,9 +12,9 @@ public class MentorChat : BaseEvent
         // abilities.
         double xval = -1d / config.MentorChatHard * StatusController.AbilityDotWeight(config.MentorChatWeight);
         double p = config.MentorChatMaxPercentage * (1 - Mathf.Exp((float)xval));
-        bool flag = Random.Range(0, 100) < p;
+        bool getIdea = Random.Range(0, 100) < p;
         StatusController.ChangeEnergy(-Random.Range(2,4));
-        if (flag)
+        if (getIdea)
         {
             HopeController.ChangeHope(5);
             // A successful chat adds a topic and 5 hope; a failure costs 1.

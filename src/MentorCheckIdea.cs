@@ -30,9 +30,9 @@ public class MentorCheckIdea : BaseEvent
         Debug.Log("mentor understand p: " + p);
         // When the mentor understands, the hidden quality is revealed; otherwise hope drops by 5
         // and nothing is revealed.
-        bool flag = Random.Range(0, 100) < p;
+        bool understand = Random.Range(0, 100) < p;
         StatusController.ChangeEnergy(-Random.Range(2,6));
-        if (flag)
+        if (understand)
         {
             if (topic.GetIdeaQuality())
             {

@@ -10,9 +10,9 @@ public class ReadPaper : BaseEvent
         double p = config.ReadPaperMaxPercentage * (1 - Mathf.Exp((float)xval));
         Debug.Log("read paper p: " + p);
         // UnityEngine.Random is named in full because System also defines Random.
-        bool flag = UnityEngine.Random.Range(0, 100) < p ;
+        bool getIdea = UnityEngine.Random.Range(0, 100) < p ;
         StatusController.ChangeEnergy(-UnityEngine.Random.Range(2,4));
-        if(flag)
+        if(getIdea)
         {
             HopeController.ChangeHope(5);
             topicListScript.AddTopic();

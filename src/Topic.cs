@@ -129,13 +129,13 @@ public class Topic
                 HaveSubmitted = true;
                 // Exponent is minus figures / difficulty times the ability score, so more figures
                 // or ability raise the chance.
-                double temp2 = - majorResult.GetFigureNumber() / config.SubmitPaperHard * StatusController.AbilityDotWeight(config.SubmitPaperWeight);
+                double xval = - majorResult.GetFigureNumber() / config.SubmitPaperHard * StatusController.AbilityDotWeight(config.SubmitPaperWeight);
                 // Chance in percent approaches SubmitPaperMaxPercentage as the exponent grows;
                 // zero figures give 0.
-                double temp3 = config.SubmitPaperMaxPercentage * (1 - Mathf.Exp((float)temp2));
-                Debug.Log("submit paper p: " + temp3.ToString());
+                double p = config.SubmitPaperMaxPercentage * (1 - Mathf.Exp((float)xval));
+                Debug.Log("submit paper p: " + p.ToString());
                 // Random.Range with int arguments excludes 100, giving 0 to 99.
-                if(Random.Range(0,100) < temp3){
+                if(Random.Range(0,100) < p){
                     Debug.Log("submit paper success.");
                     SubmitResult = true;
                 }else{

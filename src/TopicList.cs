@@ -98,12 +98,12 @@ public class TopicList : MonoBehaviour
         for (int i = 0; i < TopicNumber; i++){
             if (PlayerTopics[i].GetTopicStatus() == status) {
                 // Button names are unique per topic index.
-                string tempStr1 = BaseButtonName + i.ToString();
+                string buttonName = BaseButtonName + i.ToString();
                 // {0} is the topic name and {1} the figure count; texts without {1} ignore it.
-                string tempStr2 = string.Format(BaseButtonText, PlayerTopics[i].GetTopicName(), PlayerTopics[i].GetFigureNumber());
+                string buttonText = string.Format(BaseButtonText, PlayerTopics[i].GetTopicName(), PlayerTopics[i].GetFigureNumber());
                 // Copied so each lambda keeps its own index instead of the loop variable.
                 int index = i;
-                buttonController.AddOneButton(() => OnClickAction(index), tempStr1, tempStr2);
+                buttonController.AddOneButton(() => OnClickAction(index), buttonName, buttonText);
             }
         }
     }
@@ -127,8 +127,8 @@ public class TopicList : MonoBehaviour
     //Callback: The Event of Developint Topics
     public void DevelopButtonOnClick(int index) {
         // Index refers to the list at button creation; removing topics afterwards shifts it.
-        DevelopTopicEvent temp = new DevelopTopicEvent(PlayerTopics[index]);
-        temp.EventStart();
+        DevelopTopicEvent developTopicEvent = new DevelopTopicEvent(PlayerTopics[index]);
+        developTopicEvent.EventStart();
     }
 
     public void AddSubmitButton(int status) {
@@ -144,8 +144,8 @@ public class TopicList : MonoBehaviour
         AddTopicButtons(status, baseDevelopCmd, baseDevelopText, SubmitButtonOnClick);
     }
     public void SubmitButtonOnClick(int index) {
-        SubmitPaperEvent temp = new SubmitPaperEvent(PlayerTopics[index]);
-        temp.EventStart();
+        SubmitPaperEvent submitPaperEvent = new SubmitPaperEvent(PlayerTopics[index]);
+        submitPaperEvent.EventStart();
     }
     public void AddMentorCheckButton() {
         string baseDevelopText = "Mentor Check idea:\n {0}";
@@ -154,7 +154,7 @@ public class TopicList : MonoBehaviour
         AddTopicButtons(0, baseDevelopCmd, baseDevelopText, MentorCheckOnClick); // for status 0
     }
     public void MentorCheckOnClick(int index) {
-        MentorCheckIdea temp = new MentorCheckIdea(PlayerTopics[index]);
-        temp.EventStart();
+        MentorCheckIdea mentorCheckIdeaEvent = new MentorCheckIdea(PlayerTopics[index]);
+        mentorCheckIdeaEvent.EventStart();
     }
 }
