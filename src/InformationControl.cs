@@ -13,11 +13,11 @@ public class InformationControl : MonoBehaviour
              mood_inputField, luck_inputField;
     static Text Available;              // show how many available abilityPoint
     /// <summary>
-    /// flag[i] is true while field i holds a valid, already reserved amount; OK is accepted only
+    /// inputValid[i] is true while field i holds a valid, already reserved amount; OK is accepted only
     /// when all four are true.
     /// </summary>
-    bool[] flag = { true, true, true, true };               // change abilityPoint readonly
-    int[] temp = new int[4];                   // put user's input
+    bool[] inputValid = { true, true, true, true };               // change abilityPoint readonly
+    int[] inputPoints = new int[4];                   // put user's input
     static Text TextIntelligence, TextCommunication, TextMood, TextLuck;
 
     /// <summary>
@@ -66,23 +66,23 @@ public class InformationControl : MonoBehaviour
     {
         // Points were already taken from availableAbility while typing, so only the stats are
         // raised here.
-        if (flag[0] && flag[1] && flag[2] && flag[3])                       // if four abiltiy is readonly, done
+        if (inputValid[0] && inputValid[1] && inputValid[2] && inputValid[3])                       // if four abiltiy is readonly, done
         {                 // press okay
-            StatusController.intelligence += temp[0];
-            StatusController.communication += temp[1];
-            StatusController.mood += temp[2];
-            StatusController.luck += temp[3];
+            StatusController.intelligence += inputPoints[0];
+            StatusController.communication += inputPoints[1];
+            StatusController.mood += inputPoints[2];
+            StatusController.luck += inputPoints[3];
             showInputField();                                                   // show the ability
-            for (int i = 0; i < temp.Length; i++)                               // clear the temp which last time put, not necessary
+            for (int i = 0; i < inputPoints.Length; i++)                               // clear the inputPoints which last time put, not necessary
             {
-                temp[i] = 0;
+                inputPoints[i] = 0;
             }
             // Writing "0" triggers onValueChanged, which reserves 0 points and keeps the flags
             // true.
-            intelligence_inputField.text = temp[0].ToString();                  // clear input field
-            communication_inputField.text = temp[1].ToString();
-            mood_inputField.text = temp[2].ToString();
-            luck_inputField.text = temp[3].ToString();
+            intelligence_inputField.text = inputPoints[0].ToString();                  // clear input field
+            communication_inputField.text = inputPoints[1].ToString();
+            mood_inputField.text = inputPoints[2].ToString();
+            luck_inputField.text = inputPoints[3].ToString();
             StatusController.Available.text = "Available : " + StatusController.availableAbility.ToString();
         }
         else
@@ -101,11 +101,11 @@ public class InformationControl : MonoBehaviour
     void inputfiledChangedEvent(int i, InputField inputField)
     {
         // Refund only when the last value was valid; an invalid one never took points.
-        if (flag[i])
+        if (inputValid[i])
         {
-            StatusController.availableAbility += temp[i];
+            StatusController.availableAbility += inputPoints[i];
         }
-        temp[i] = 0;
+        inputPoints[i] = 0;
         string input = inputField.text;
         bool flag_is_int = true;
         if (input.Length > 0)
@@ -123,43 +123,43 @@ public class InformationControl : MonoBehaviour
             if (flag_is_int)
             {
                 // Digit strings past int range are more than any pool, so they count as int.MaxValue.
-                if (!int.TryParse(inputField.text, out temp[i]))
+                if (!int.TryParse(inputField.text, out inputPoints[i]))
                 {
-                    temp[i] = int.MaxValue;
+                    inputPoints[i] = int.MaxValue;
                 }
-                Debug.Log("Input " + temp[i]);
-                if (temp[i] < 0)
+                Debug.Log("Input " + inputPoints[i]);
+                if (inputPoints[i] < 0)
                 {
-                    flag[i] = false;
+                    inputValid[i] = false;
                     Debug.Log("Input error; please input again!");
                 }
-                else if (temp[i] > StatusController.availableAbility)
+                else if (inputPoints[i] > StatusController.availableAbility)
                 {
-                    flag[i] = true;
-                    temp[i] = StatusController.availableAbility; 
+                    inputValid[i] = true;
+                    inputPoints[i] = StatusController.availableAbility; 
                     StatusController.availableAbility = 0;
-                    inputField.text = temp[i].ToString();
+                    inputField.text = inputPoints[i].ToString();
                     Available.text = "Available : " + StatusController.availableAbility.ToString();
                 }
                 else
                 {
-                    flag[i] = true;
-                    StatusController.availableAbility -= temp[i];
+                    inputValid[i] = true;
+                    StatusController.availableAbility -= inputPoints[i];
                     Available.text = "Available : " + StatusController.availableAbility.ToString();
                 }
             }
             else
             {
-                flag[i] = false;
+                inputValid[i] = false;
                 Debug.Log("Input error; please input again!");
             }
         }
         else
         {
             // An empty field becomes invalid, which blocks OK until something is typed.
-            if (flag[i])
+            if (inputValid[i])
             {
-                flag[i] = false;
+                inputValid[i] = false;
                 Available.text = "Available : " + StatusController.availableAbility.ToString();
             }
             Debug.Log("Please input!");

@@ -9,7 +9,7 @@ public class TimeControl : MonoBehaviour
     /// <summary>
     /// 1 for a leap year, 0 otherwise; selects the column of monthArray.
     /// </summary>
-    private static int flag = 
+    private static int leapYear = 
         (year % 4 == 0 && year % 100 != 0) || (year % 400 == 0) ? 1 : 0;
 
     /// <summary>
@@ -37,25 +37,25 @@ public class TimeControl : MonoBehaviour
         return new TimeDate(year, month + 1, day + 1);
     }
     public static void updateTime(int T) {
-        if (day + T < monthArray[month, flag]) {
+        if (day + T < monthArray[month, leapYear]) {
             day += T;
         }
         else {
             // rst counts days into the next month. From day index 29 of a 30-day month, T = 3
             // gives rst = 3, ending on day index 2.
-            int rst = T - (monthArray[month, flag] - day - 1);
+            int rst = T - (monthArray[month, leapYear] - day - 1);
             if (month == 11){
                 year ++;
-                flag = (year % 4 == 0 && year % 100 != 0) || (year % 400 == 0) ? 1 : 0;
+                leapYear = (year % 4 == 0 && year % 100 != 0) || (year % 400 == 0) ? 1 : 0;
             }
             month = (month + 1) % 12;
-            while (rst > monthArray[month, flag])
+            while (rst > monthArray[month, leapYear])
             {
-                rst -= monthArray[month, flag];
+                rst -= monthArray[month, leapYear];
                 if (month == 11)
                 {
                     year++;
-                    flag = (year % 4 == 0 && year % 100 != 0) || (year % 400 == 0) ? 1 : 0;
+                    leapYear = (year % 4 == 0 && year % 100 != 0) || (year % 400 == 0) ? 1 : 0;
                 }
                 month = (month + 1) % 12;
             }
