@@ -82,7 +82,7 @@ public class HopeController : MonoBehaviour
     {
         // Casting to float avoids integer division, which would show 0 for every value below max;
         // 50/100 fills half the bar.
-        hopeBar.fillAmount = ((float)hopeCurrent / (float)hopeMax);
+        hopeBar.fillAmount = (float)hopeCurrent / hopeMax;
         hopeNumber.text = hopeCurrent.ToString() + " / " + hopeMax.ToString();
     }
 

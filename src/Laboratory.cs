@@ -21,9 +21,7 @@ public class Laboratory : PlaceInteract
         dialogBox = unseenController.DialogBox.GetComponent<DialogBox>();
         topicList = GameObject.Find("TopicList").GetComponent<TopicList>();
         buttonController = GameObject.Find("ButtonController").GetComponent<ButtonController>();
-        // This looks up the same UnseenManager a second time only to reach its MessageBox.
-        UnseenManager Environment = GameObject.Find("UnseenManager").GetComponent<UnseenManager>();
-        messageBox = Environment.MessageBox;
+        messageBox = unseenController.MessageBox;
     }
 
     /// <summary>

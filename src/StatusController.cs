@@ -102,7 +102,7 @@ public class StatusController : MonoBehaviour
     /// divide by zero.
     /// </summary>
     public static double AbilityDotWeight(Double[] weight){
-        return (0d + weight[0] * StatusController.intelligence + 
+        return (weight[0] * StatusController.intelligence + 
             weight[1] * StatusController.mood + 
             weight[2] * StatusController.communication + 
             weight[3] * StatusController.luck)
